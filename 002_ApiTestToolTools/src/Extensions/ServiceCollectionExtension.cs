@@ -28,9 +28,11 @@ public static class ServiceCollectionExtension
             typeof(StringGenerator),
             typeof(NumberGenerator),
             typeof(ConstantGenerator<long>),
+            typeof(ConstantGenerator<double>),
             typeof(ConstantGenerator<bool>),
             typeof(ConstantGenerator<string>),
             typeof(RandomSelectGenerator<long>),
+            typeof(RandomSelectGenerator<double>),
             typeof(RandomSelectGenerator<bool>),
             typeof(RandomSelectGenerator<string>),
         };

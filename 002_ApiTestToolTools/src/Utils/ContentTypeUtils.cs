@@ -9,7 +9,7 @@ namespace ApiTestTool.Tools.Utils
         /// Matches the exact description text; an unmatched string yields default(ContentType), the
         /// enum's zero value, not an error.
         /// </summary>
-        public static ContentType FromDescription(string description) =>
+        public static ContentType FromDescription(this string description) =>
             Enum.GetValues<ContentType>()
                 .ToList()
                 .FirstOrDefault(contentType => description == contentType.ToDescription());

@@ -38,7 +38,7 @@ namespace ApiTestTool.Tools.Utils
         /// <summary>
         /// Matching is case-sensitive, so "Integer" or "STRING" gives Unknown.
         /// </summary>
-        public static DataType GetDataType(string type) =>
+        public static DataType GetDataType(this string type) =>
             type switch
             {
                 "integer" => DataType.Integer,

@@ -12,7 +12,7 @@ namespace ApiTestTool.Tools.Utils
         /// Tries JSON, then HTML, then XML, and falls back to plain text with the raw input
         /// returned unchanged.
         /// </summary>
-        public static string Pretty(string raw, out ContentType contentType)
+        public static string Pretty(this string raw, out ContentType contentType)
         {
             string result = raw;
 

@@ -1,4 +1,5 @@
 using ApiTestTool.Tools.Enums;
+using HttpMethod = ApiTestTool.Tools.Enums.HttpMethod;
 
 namespace ApiTestTool.Tools.Models.Api;
 
