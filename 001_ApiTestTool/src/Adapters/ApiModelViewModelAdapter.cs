@@ -43,6 +43,32 @@ namespace ApiTestTool.Adapters
             };
         }
 
+        public static ApiEndpointViewModel Convert(ApiEndpoint apiEndpoint, IList<GeneratorSettingViewModel> generatorSettingViewModels)
+        {
+            return new ApiEndpointViewModel
+            {
+                Method = apiEndpoint.Method,
+                Url = apiEndpoint.Url,
+                Properties = ConvertChildren(EndpointProperties(apiEndpoint), generatorSettingViewModels),
+                Settings = generatorSettingViewModels,
+            };
+        }
+
+        /// <summary>
+        /// Parameters are named by location and name, a pair OpenAPI keeps unique; the request body
+        /// is named Body.
+        /// </summary>
+        private static IDictionary<string, ApiModelProperty> EndpointProperties(ApiEndpoint apiEndpoint)
+        {
+            var properties = apiEndpoint.Parameters.ToDictionary(x => $"{x.Locate} {x.Name}", x => x.Model);
+            if (apiEndpoint.RequestBody != null)
+            {
+                properties.Add("Body", apiEndpoint.RequestBody.Object);
+            }
+
+            return properties;
+        }
+
         private static ObservableCollection<ApiModelPropertyViewModel> ConvertChildren(IDictionary<string, ApiModelProperty> modelProperties, IList<GeneratorSettingViewModel> generatorSettingViewModels)
         {
             return modelProperties
@@ -69,6 +95,15 @@ namespace ApiTestTool.Adapters
                 apiModelProperty.Value.GeneratorSettingId = propertyViewModel?.Setting?.Id == Guid.Empty ? null : propertyViewModel?.Setting?.Id; 
                 CombinateChildren(propertyViewModel, apiModelProperty.Value);
             }
+        }
+
+        /// <summary>
+        /// Writes the chosen setting ids back onto the endpoint's parameter models and body object.
+        /// </summary>
+        public static void Combinate(ApiEndpointViewModel apiEndpointViewModel, ApiEndpoint apiEndpoint)
+        {
+            CombinateChildren(new ApiModelPropertyViewModel { Properties = apiEndpointViewModel.Properties },
+                new ApiModelProperty { Properties = EndpointProperties(apiEndpoint) });
         }
 
         /// <summary>

@@ -23,24 +23,24 @@ namespace ApiTestTool.Adapters
 
             switch (viewModel.Type)
             {
-                case GeneratorType.FIXED:
+                case GeneratorType.Constant:
                     // Fixed values are parsed from the view model's text by data type, so a value
                     // that does not parse as the chosen type throws here instead of being saved.
                     setting.Value = viewModel.DataType switch
                     {
-                        DataType.NUMBER => long.Parse(viewModel.Value),
-                        DataType.DECIMAL => double.Parse(viewModel.Value),
-                        DataType.STRING => viewModel.Value,
-                        DataType.BOOLEAN => bool.Parse(viewModel.Value),
+                        DataType.Integer => long.Parse(viewModel.Value),
+                        DataType.Number => double.Parse(viewModel.Value),
+                        DataType.String => viewModel.Value,
+                        DataType.Boolean => bool.Parse(viewModel.Value),
                         _ => throw new NotSupportedException(),
                     };
                     break;
                 // Range generators keep only bounds; character-class flags are copied just for
                 // strings, so other data types store them as null.
-                case GeneratorType.RANDOM_ONLY_RANGE:
+                case GeneratorType.Range:
                     setting.Min = viewModel.Min;
                     setting.Max = viewModel.Max;
-                    if (viewModel.DataType == DataType.STRING) {
+                    if (viewModel.DataType == DataType.String) {
                         setting.Decimal = viewModel.Decimal;
                         setting.Special = viewModel.Special;
                         setting.LowerAlphabetic = viewModel.LowerAlphabetic;
@@ -49,15 +49,15 @@ namespace ApiTestTool.Adapters
                     break;
                 // Each list entry is parsed with the same rules as a fixed value; one bad entry
                 // fails the whole conversion.
-                case GeneratorType.RANDOM_FIXED:
+                case GeneratorType.Select:
                     setting.List = new List<dynamic>();
                     foreach (var value in viewModel.List.Select(x => x.Text)) {
                         setting.List.Add(viewModel.DataType switch
                         {
-                            DataType.NUMBER => long.Parse(value),
-                            DataType.DECIMAL => double.Parse(value),
-                            DataType.STRING => value,
-                            DataType.BOOLEAN => bool.Parse(value),
+                            DataType.Integer => long.Parse(value),
+                            DataType.Number => double.Parse(value),
+                            DataType.String => value,
+                            DataType.Boolean => bool.Parse(value),
                             _ => throw new NotSupportedException(),
                         });
                     }

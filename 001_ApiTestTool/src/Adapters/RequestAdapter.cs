@@ -43,7 +43,7 @@ namespace ApiTestTool.Adapters
             return new RequestViewModel
             {
                 Body = request.Body?.Value ?? string.Empty,
-                ContentType = request.Body?.Type ?? ContentType.JSON,
+                ContentType = request.Body?.Type ?? ContentType.Json,
                 Method = HttpMethodConvert.Convert(request.Method),
                 Url = request.Uri.ToString(),
                 SendCommand = new CommunityToolkit.Mvvm.Input.AsyncRelayCommand(() => window.SendSelectedScenario(), () => true),

@@ -6,7 +6,6 @@ using ApiTestTool.Tools.Enums;
 using ApiTestTool.Tools.Utils;
 using ApiTestTool.ViewModels;
 using ApiTestTool.ViewModels.GeneratorSettings;
-using ApiTestTool.ViewModels.Interfaces;
 
 namespace ApiTestTool.Controls
 {
@@ -19,15 +18,15 @@ namespace ApiTestTool.Controls
         {
             InitializeComponent();
             
-            // Error, Complex and None are left out, so the user can only choose a data type that a
+            // Unknown, Object and Array are left out, so the user can only choose a data type that a
             // single generated value can hold.
             foreach (var value in Enum.GetValues(typeof(DataType)).Cast<DataType>())
             {
                 switch (value)
                 {
-                    case DataType.Error:
-                    case DataType.Complex:
-                    case DataType.None:
+                    case DataType.Unknown:
+                    case DataType.Object:
+                    case DataType.Array:
                         break;
                     default:
                         DataTypeComboBox.Items.Add(value);

@@ -5,11 +5,13 @@ using System.Runtime.CompilerServices;
 namespace ApiTestTool.ViewModels;
 
 /// <summary>
-/// Not an INotifyPropertyChanged type, so replacing Items or SelectedItem does not notify; Refresh
-/// swaps the whole DataContext instead.
+/// SelectedItem notifies, since the window sets it from code; Refresh swaps the whole DataContext
+/// instead of replacing Items.
 /// </summary>
-public class MainWindowsViewModel
+public class MainWindowsViewModel : INotifyPropertyChanged
 {
+	private ScenarioViewModel selectedItem;
+
 	public event PropertyChangedEventHandler PropertyChanged;
 
 	public void OnPropertyChanged([CallerMemberName] string propertyName = null)
@@ -18,5 +20,13 @@ public class MainWindowsViewModel
 	}
 
 	public ObservableCollection<ScenarioViewModel> Items { get; set; } = new();
-	public ScenarioViewModel SelectedItem { get; set; }
+	public ScenarioViewModel SelectedItem
+	{
+		get => selectedItem;
+		set
+		{
+			selectedItem = value;
+			OnPropertyChanged();
+		}
+	}
 }

@@ -39,11 +39,12 @@ public sealed class RequestViewModel : INotifyPropertyChanged
 	public HttpMethod Method
 	{
 		get => method;
-		// Method can be set only at creation, so the scenario Text never needs a refresh for it.
-		init
+		// Method is part of the scenario's Text too, so the scenario refreshes Text as for Url.
+		set
 		{
 			method = value;
 			OnPropertyChanged();
+			ScenarioPropertyChanged?.Invoke(this, new(nameof(ScenarioViewModel.Text)));
 		}
 	}
 

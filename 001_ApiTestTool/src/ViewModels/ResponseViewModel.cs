@@ -15,8 +15,8 @@ public sealed class ResponseViewModel : INotifyPropertyChanged
 	/// </summary>
 	public string StatusText => $"{(int)status} - {status}";
 
-	public ObservableCollection<HeaderViewModel> Headers { get; set; }
-	public ObservableCollection<HeaderViewModel> Cookies { get; set; }
+	public ObservableCollection<HeaderViewModel> Headers { get; set; } = new();
+	public ObservableCollection<HeaderViewModel> Cookies { get; set; } = new();
 
 
 	public HttpStatusCode Status

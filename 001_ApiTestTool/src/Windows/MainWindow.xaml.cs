@@ -97,7 +97,7 @@ public partial class MainWindow
 				}, () => true),
 			},
 			Response = new(),
-			Test = new(),
+			Test = new() { SendCommand = new AsyncRelayCommand(TestSelectedScenario) },
 		};
 
 		ViewModel.Items.Add(scenarioViewModel);

@@ -5,11 +5,13 @@ using System.Runtime.CompilerServices;
 namespace ApiTestTool.ViewModels.GeneratorSettings;
 
 /// <summary>
-/// Holds the generator settings list and the selection; it does not implement
-/// INotifyPropertyChanged.
+/// Holds the generator settings list and the selection, which notifies since the window sets it
+/// from code.
 /// </summary>
-public class GeneratorSettingsWindowViewModel
+public class GeneratorSettingsWindowViewModel : INotifyPropertyChanged
 {
+	private GeneratorSettingViewModel selectedItem;
+
 	public event PropertyChangedEventHandler PropertyChanged;
 
 	public void OnPropertyChanged([CallerMemberName] string propertyName = null)
@@ -19,5 +21,13 @@ public class GeneratorSettingsWindowViewModel
 
 	public ObservableCollection<GeneratorSettingViewModel> Items { get; set; } = new();
 
-	public GeneratorSettingViewModel SelectedItem { get; set; }
+	public GeneratorSettingViewModel SelectedItem
+	{
+		get => selectedItem;
+		set
+		{
+			selectedItem = value;
+			OnPropertyChanged();
+		}
+	}
 }
