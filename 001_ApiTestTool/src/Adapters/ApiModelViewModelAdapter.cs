@@ -58,7 +58,7 @@ namespace ApiTestTool.Adapters
         /// Parameters are named by location and name, a pair OpenAPI keeps unique; the request body
         /// is named Body.
         /// </summary>
-        private static IDictionary<string, ApiModelProperty> EndpointProperties(ApiEndpoint apiEndpoint)
+        public static IDictionary<string, ApiModelProperty> EndpointProperties(ApiEndpoint apiEndpoint)
         {
             var properties = apiEndpoint.Parameters.ToDictionary(x => $"{x.Locate} {x.Name}", x => x.Model);
             if (apiEndpoint.RequestBody != null)

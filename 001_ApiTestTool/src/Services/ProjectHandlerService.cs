@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using ApiTestTool.Adapters;
 using ApiTestTool.Tools.Models;
 using ApiTestTool.Tools.Models.Api;
 using ApiTestTool.Tools.Services;
@@ -46,10 +47,8 @@ namespace ApiTestTool.Services
             var api = Project.Api;
             var properties = api.Models
                 .SelectMany(model => model.Properties?.Values ?? Enumerable.Empty<ApiModelProperty>())
-                .Concat(api.Groups.SelectMany(group => group.Endpoints).SelectMany(endpoint => endpoint.Parameters
-                    .Select(parameter => parameter.Model)
-                    .Append(endpoint.RequestBody?.Object)))
-                .Where(property => property != null);
+                .Concat(api.Groups.SelectMany(group => group.Endpoints)
+                    .SelectMany(endpoint => ApiModelViewModelAdapter.EndpointProperties(endpoint).Values));
 
             return properties.SelectMany(WithNested).Count(property => property.GeneratorSettingId == settingId);
         }

@@ -35,7 +35,7 @@ internal class RequestGeneratorService : IRequestGeneratorService
         var query = new List<(string, string)>();
         var headers = new List<Header>();
 
-        foreach (var parameter in endpoint.Parameters ?? new List<ApiEndpointParameter>())
+        foreach (var parameter in endpoint.Parameters)
         {
             var value = ToText(GenerateValue(project, parameter.Model));
             switch (parameter.Locate)
