@@ -38,6 +38,9 @@ public class GeneratorTests
         var text = (string)Generate(GeneratorType.Range, DataType.String, new() { Min = 2, Max = 4, Decimal = true });
         Assert.InRange(text.Length, 2, 3);
         Assert.All(text, c => Assert.True(char.IsDigit(c)));
+        var lengths = Enumerable.Range(0, 1000).Select(_ =>
+            ((string)Generate(GeneratorType.Range, DataType.String, new() { Min = 0, Max = 100, Decimal = true })).Length);
+        Assert.InRange(lengths.Average(), 40, 60);
         Assert.IsType<bool>(Generate(GeneratorType.Range, DataType.Boolean, new()));
     }
 

@@ -29,7 +29,9 @@ public class ImportTests
         Assert.Equal(ContentType.Json, post.RequestBody.ContentType);
         Assert.Equal(pet.Id, post.RequestBody.Object.SubType);
 
-        Assert.Equal(HttpMethod.Delete, api.Groups[1].Endpoints.Single().Method);
+        var delete = api.Groups[1].Endpoints.Single();
+        Assert.Equal(HttpMethod.Delete, delete.Method);
+        Assert.Equal(new object[] { 1, 2 }, delete.Parameters[1].AllowedValues.List);
         Assert.Equal(DataType.String, pet.Properties["tags"].Properties["item"].Type);
         Assert.Equal(DataType.Array, pet.Properties["tags"].Type);
         Assert.Equal(owner.Id, pet.Properties["owner"].SubType);

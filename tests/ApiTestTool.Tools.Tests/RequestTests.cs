@@ -31,13 +31,13 @@ public class RequestTests
         {
             Method = System.Net.Http.HttpMethod.Put,
             Uri = new Uri(server.Url + "items"),
-            Headers = { new Header { Name = "X-Test", Value = "abc" } },
+            Headers = { new Header { Name = "X-Test", Value = "abc" }, new Header { Name = "Content-Type", Value = "application/json" } },
             Body = new Content { Type = ContentType.Json, Value = "{}" }
         };
 
         var response = await TestServices.Get<IRequestSendService>().Send(request);
 
-        Assert.Equal("PUT abc application/json; charset=utf-8 {}", received);
+        Assert.Equal("PUT abc application/json {}", received);
         Assert.Equal(HttpStatusCode.Created, response.Status);
         Assert.Equal("done", response.Body.Value);
         Assert.Contains(response.Headers, x => x.Name == "X-Reply" && x.Value == "yes");

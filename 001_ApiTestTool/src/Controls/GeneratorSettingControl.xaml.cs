@@ -48,11 +48,12 @@ namespace ApiTestTool.Controls
 
         private void AddSelect_OnClick(object sender, RoutedEventArgs e)
         {
-            // The new entry reads the data type through a delegate, so it follows later changes to
-            // the setting's data type instead of keeping the one current when it was added.
+            // The new entry reads the data type of its own setting through a delegate, so it follows
+            // later changes to that data type instead of keeping the one current when it was added.
+            var viewModel = ViewModel;
             ViewModel.List.Add(new TextWrapViewModel
             {
-                DataTypeFunc = () => ViewModel.DataType,
+                DataTypeFunc = () => viewModel.DataType,
                 Text = DataTypeUtils.GetDefaultValue(ViewModel.DataType),
             });
         }
@@ -80,6 +81,7 @@ namespace ApiTestTool.Controls
             // An empty file starts the count at -1, so it never reaches zero and shows no warning;
             // a non-empty file where no line parses ends at zero and warns.
             var count = allValues.Length == 0 ? -1 : 0;
+            var viewModel = ViewModel;
             foreach (var value in allValues)
             {
                 // Only lines that parse as the current data type are added; the rest are skipped
@@ -88,7 +90,7 @@ namespace ApiTestTool.Controls
                 {
                     ViewModel.List.Add(new TextWrapViewModel
                     {
-                        DataTypeFunc = () => ViewModel.DataType,
+                        DataTypeFunc = () => viewModel.DataType,
                         Text = value,
                     });
                     count++;

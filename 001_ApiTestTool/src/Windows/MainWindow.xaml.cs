@@ -72,15 +72,16 @@ public partial class MainWindow
 	}
 
 	/// <summary>
-	/// Runs on the selected item at call time, so the response goes to whichever scenario is
-	/// selected when the command fires.
+	/// Runs on the item selected when the command fires, and its response goes to that scenario even
+	/// if the selection changes meanwhile.
 	/// </summary>
 	public async Task SendSelectedScenario()
 	{
-		var requestViewModel = ViewModel.SelectedItem.Request;
+		var scenarioViewModel = ViewModel.SelectedItem;
+		var requestViewModel = scenarioViewModel.Request;
 
 		var response = await requestSendService.Send(RequestAdapter.Convert(requestViewModel));
-		ViewModel.SelectedItem.Response = ResponseAdapter.Convert(response);
+		scenarioViewModel.Response = ResponseAdapter.Convert(response);
 	}
 
 	private void RequestAdd_OnClick(object sender, RoutedEventArgs e)
@@ -198,13 +199,14 @@ public partial class MainWindow
 
 	public async Task TestSelectedScenario()
 	{
-		// The test runs on a converted copy; its response and result are copied back to the view
-		// model afterwards.
-		var scenario = ScenarioAdapter.Convert(ViewModel.SelectedItem);
+		// The test runs on a converted copy; its response and result are copied back to the tested
+		// view model afterwards.
+		var scenarioViewModel = ViewModel.SelectedItem;
+		var scenario = ScenarioAdapter.Convert(scenarioViewModel);
 
 		bool isPassed = await testRunnerService.Process(scenario);
-		ViewModel.SelectedItem.Response = ResponseAdapter.Convert(scenario.Response);
-		ViewModel.SelectedItem.Test.Pass = isPassed;
+		scenarioViewModel.Response = ResponseAdapter.Convert(scenario.Response);
+		scenarioViewModel.Test.Pass = isPassed;
 	}
 
 	/// <summary>

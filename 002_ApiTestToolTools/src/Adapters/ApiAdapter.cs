@@ -129,16 +129,15 @@ public static class ApiAdapter
                             
                             foreach (var allowed in openApiParameter.Schema.Items.Enum)
                             {
-                                // Only primitive enum values are accepted, and the cast assumes
-                                // they are strings; null, object and array values stop the whole
+                                // Only primitive enum values (string, number, boolean and so on)
+                                // are accepted; null, object and array values stop the whole
                                 // conversion.
                                 switch (allowed.AnyType)
                                 {
                                     case Microsoft.OpenApi.Any.AnyType.Null:
                                         throw new NotSupportedException();
                                     case Microsoft.OpenApi.Any.AnyType.Primitive:
-                                        var apiTimeString = (Microsoft.OpenApi.Any.OpenApiString)allowed;
-                                        apiEndpointParameter.AllowedValues.List.Add(apiTimeString.Value);
+                                        apiEndpointParameter.AllowedValues.List.Add(((dynamic)allowed).Value);
                                         break;
                                     case Microsoft.OpenApi.Any.AnyType.Object:
                                         throw new NotSupportedException();

@@ -31,9 +31,9 @@ namespace ApiTestTool.Tools.Services
 
         public async Task<OpenApiDocument> LoadFromURL(string url)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             // Network or HTTP status failures surface as exceptions from this call.
-            var bytes = await client.GetStreamAsync(url);
+            await using var bytes = await client.GetStreamAsync(url);
             var reader = new OpenApiStreamReader();
 
             return reader.Read(bytes, out _);

@@ -17,11 +17,20 @@ public class RequestSendService : IRequestSendService
     {
         var httpRequest = new HttpRequestMessage(request.Method, request.Uri);
 
-        // Only the headers listed on the request are sent.
+        // Only the headers listed on the request are sent. Content headers, such as the content
+        // type, can't be request headers, so they go on the content below.
         httpRequest.Headers.Clear();
+        var contentHeaders = new List<Header>();
         foreach (var header in request.Headers)
         {
-            httpRequest.Headers.Add(header.Name, header.Value);
+            try
+            {
+                httpRequest.Headers.Add(header.Name, header.Value);
+            }
+            catch (InvalidOperationException)
+            {
+                contentHeaders.Add(header);
+            }
         }
 
         if (request.Body != null)
@@ -30,6 +39,15 @@ public class RequestSendService : IRequestSendService
             // content type needs one.
             httpRequest.Content = new StringContent(request.Body.Value, System.Text.Encoding.UTF8,
                 request.Body.Type.ToDescription());
+        }
+
+        // A listed content header replaces the one the body was made with; without a body it goes
+        // on empty content.
+        foreach (var group in contentHeaders.GroupBy(x => x.Name, StringComparer.OrdinalIgnoreCase))
+        {
+            httpRequest.Content ??= new ByteArrayContent([]);
+            httpRequest.Content.Headers.Remove(group.Key);
+            httpRequest.Content.Headers.Add(group.Key, group.Select(x => x.Value));
         }
 
         var httpResponse = await httpClient.SendAsync(httpRequest);

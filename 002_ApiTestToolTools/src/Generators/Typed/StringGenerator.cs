@@ -55,8 +55,9 @@ internal class StringGenerator : RangeGenerator<string>
 
         var result = string.Empty;
 
-        // Min and Max must be set. Casting a null long? to int throws.
-        for (var i = 0; i < random.Next((int)settings.Min, (int)settings.Max); i++)
+        // Min and Max must be set. Casting a null long? to int throws. The length is drawn once.
+        var length = random.Next((int)settings.Min, (int)settings.Max);
+        for (var i = 0; i < length; i++)
         {
             result += options[random.Next(options.Length)];
         }
