@@ -31,15 +31,14 @@ public class TestViewModel : INotifyPropertyChanged
 		get => body;
 		set
 		{
-			ContentType contentType2;
 			// A null value reaches Pretty as-is; the stored body is the formatted text, not the
 			// raw input.
-			body = value.Pretty(out contentType2);
+			body = value.Pretty(out var detectedContentType);
 			OnPropertyChanged();
 			// ContentType is assigned only when it differs, which avoids a redundant change
 			// notification.
-			if (contentType2 != ContentType)
-				ContentType = contentType2;
+			if (detectedContentType != ContentType)
+				ContentType = detectedContentType;
 		}
 	}
 

@@ -154,17 +154,17 @@ public partial class MainWindow
 
 	private async void SaveProjectAs_OnClick(object sender, RoutedEventArgs e)
 	{
-		var openFileDialog = new SaveFileDialog
+		var saveFileDialog = new SaveFileDialog
 		{
 			Filter = "ApiTestTool Project (*.attp)|*.attp|All files (*.*)|*.*",
 		};
 
-		bool? result = openFileDialog.ShowDialog();
+		bool? result = saveFileDialog.ShowDialog();
 		if (result != true)
 			return;
 
 		// The chosen path is kept so later Save calls write to it without asking.
-		ProjectFileName = openFileDialog.FileName;
+		ProjectFileName = saveFileDialog.FileName;
 		projectHandlerService.Project.Scenarios = ViewModel.Items.Select(ScenarioAdapter.Convert).ToList();
 
 		await projectHandlerService.SaveProject(ProjectFileName);
